@@ -875,11 +875,11 @@ namespace MiriNix
         {
             string ret=string.Empty;
             // Looks up the item whose sqlserver child matches the lower-case source type and
-            // returns the item's full InnerText, in lower case.
+            // returns its oracle child's text, in lower case.
             XmlNode xNode = _xml.DocumentElement.SelectSingleNode("item[sqlserver='" + SourceField + "']");
             if (xNode != null)
             {
-                ret = xNode.InnerText.ToLower();
+                ret = xNode.SelectSingleNode("oracle").InnerText.ToLower();
             }
             // A type with no mapping, or one that maps to empty text, throws, and this aborts
             // CreateTable.
