@@ -74,8 +74,15 @@ namespace MiriNix
                 Thread.Sleep(2000); 
             }
             MessageBox.Show("转换完成!");
-            // After all items finish, this opens the TempLog folder under the program directory.
-            Process.Start(Application.StartupPath + "\\TempLog");
+            // After all items finish, this opens the Logs folder that Log.Write writes. A failure
+            // to open it does not end the run.
+            try
+            {
+                Process.Start(AppDomain.CurrentDomain.BaseDirectory + "Logs");
+            }
+            catch (Exception)
+            {
+            }
             SetbtnPre(true);
             SetbtnCancel(false); 
         }
@@ -87,14 +94,14 @@ namespace MiriNix
         /// <param name="taskName"></param>
         private void newTask(string taskName)
         {
-            // Only the two item names in the cases below start work. Any other name is skipped
-            // silently.
+            // Only "Table" and "View", the names that Config.IsChangeTable and IsChangeView read,
+            // start work. Any other name is skipped silently.
             switch (taskName)
             {
-                case "表":
+                case "Table":
                     taskTables(); 
                     break;
-                case "视图":
+                case "View":
                     taskViews(); 
                     break;
             }
