@@ -192,6 +192,8 @@ namespace MiriNix
         /// </summary>
         private void btnNext_Click(object sender, EventArgs e)
         {
+            if (!check())
+                return;
             IsBack = true;
             frmProcess frm_prog = new frmProcess();
             frm_prog.Show();
@@ -265,7 +267,7 @@ namespace MiriNix
         private void LoadConfig()
         {
             RemoveAll();
-            Config.LoadConfig("views", ref lbOracle);
+            Config.LoadConfig("Views", ref lbOracle);
 
             for (int i = 0; i < lbOracle.Items.Count; i++)
             {
