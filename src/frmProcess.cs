@@ -46,10 +46,10 @@ namespace MiriNix
             {
                 cbList.Items.Add(Config.ChangeItems[i]); 
             }
-            Log.Write("SoftVersion", " *************************************************** \r\n");
-            Log.Write("SystemVersion", "开始\r\n");
-            Log.Write("CpuInformation", "开始\r\n");
-            Log.Write("SystemSpec", "开始\r\n");
+            Log.Write(" *************************************************** \r\n", "SoftVersion");
+            Log.Write("开始\r\n", "SystemVersion");
+            Log.Write("开始\r\n", "CpuInformation");
+            Log.Write("开始\r\n", "SystemSpec");
             threadItems = new Thread(new ThreadStart(ItemStart));
             threadItems.Start();
         }

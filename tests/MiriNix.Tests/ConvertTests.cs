@@ -133,6 +133,9 @@ namespace MiriNix.Tests
             Config.Tables = new List<string> { "run_customers", "run_orders" };
             Config.Views = new List<string> { "run_totals" };
 
+            // Log writes beside the program, as BaseDirectory + "Logs".
+            string logs = AppDomain.CurrentDomain.BaseDirectory + "Logs";
+            File.Delete(Path.Combine(logs, "SoftVersion.html"));
             frmProcess process = new frmProcess();
             List<string> messages = Wizard.Answering(() =>
             {
@@ -145,10 +148,9 @@ namespace MiriNix.Tests
             Assert.Equal(2, StandIns.TargetRows("select * from RUN_CUSTOMERS").Rows.Count);
             Assert.Equal(2, StandIns.TargetRows("select * from RUN_ORDERS").Rows.Count);
             Assert.Equal(2, StandIns.TargetRows("select * from run_totals").Rows.Count);
-            // Log writes beside the program, as BaseDirectory + "Logs".
-            string logs = AppDomain.CurrentDomain.BaseDirectory + "Logs";
             Assert.Contains("成功转换的记录数： [2]", File.ReadAllText(Path.Combine(logs, "转换表日志: \r\n.html")));
             Assert.Contains("成功转换视图", File.ReadAllText(Path.Combine(logs, "转换视图日志: \r\n.html")));
+            Assert.Contains(" *************************************************** ", File.ReadAllText(Path.Combine(logs, "SoftVersion.html")));
         }
     }
 }
