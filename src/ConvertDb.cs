@@ -133,32 +133,24 @@ namespace MiriNix
 
                 bool IsSuccessConvert = false;
 
-                // With ExistsType 4 no rows are copied, although the message reports the data as
-                // appended.
-                if (Config.ExistsType != 4)
+                // The rows are copied for every ExistsType that gets here, 4 included, so the
+                // table that ExistsType 4 emptied is filled again.
+                // An empty field list means the column query returned nothing for this table
+                // name, so no INSERTs could be built.
+                if (this._AllFields.Count == 0)
                 {
-                    // An empty field list means the column query returned nothing for this table
-                    // name, so no INSERTs could be built.
-                    if (this._AllFields.Count == 0)
-                    {
-                        sb.AppendLine("Oracle数据库表创建失败！");
-                    }
-                    else
-                    {
-                        IsSuccessConvert = ConvertDataToTarget(TableName);
-                        if (IsSuccessConvert)
-                        {
-                            sb.AppendLine("数据成功转换到Oracle数据库中！");
-                        }
-                    }
-
-                    sb.AppendLine(_Message);
+                    sb.AppendLine("Oracle数据库表创建失败！");
                 }
                 else
                 {
-                    IsSuccessConvert = true; //如果存在表则追加数据,则不对数据转换表作转换
-                    sb.AppendLine("数据已追加到Oracle数据库中！");
+                    IsSuccessConvert = ConvertDataToTarget(TableName);
+                    if (IsSuccessConvert)
+                    {
+                        sb.AppendLine("数据成功转换到Oracle数据库中！");
+                    }
                 }
+
+                sb.AppendLine(_Message);
 
                 if (IsSuccessConvert)
                 {
@@ -230,14 +222,14 @@ namespace MiriNix
                 object getValue = Db.dataSourceOracle.ExecuteScalar(strSql);
                 if (getValue != null && (getValue!=DBNull.Value))
                 {
-                    Seed = Convert.ToInt32(getValue) + 1;
+                    Seed = Convert.ToInt32(getValue);
                 }
 
                 string SquenceName = ("seq_" + TableName).ToUpper();
 
                 System.Text.StringBuilder sbSql = new StringBuilder();
 
-                strSql = "select count(*) from User_Sequences where SEQUENCE_OWNER='" + Config.OralceDbName + "' and SEQUENCE_NAME='" + SquenceName + "'";
+                strSql = "select count(*) from User_Sequences where SEQUENCE_NAME='" + SquenceName + "'";
                 getValue = Db.dataSourceOracle.ExecuteScalar(strSql);
                 // Any existing sequence with the same name is dropped first, because CREATE
                 // SEQUENCE fails if the name is already taken.
@@ -551,7 +543,7 @@ namespace MiriNix
                             default:
                                 if (IsNotDBNull)
                                 {
-                                    sbInsertSql.Append("'" + dataReader.GetString(dataReader.GetOrdinal(this._AllFields[j])).Replace("'", "''") + "'");
+                                    sbInsertSql.Append("'" + dataReader[this._AllFields[j]].ToString().Replace("'", "''") + "'");
                                 }
                                 else
                                 {
@@ -587,9 +579,9 @@ namespace MiriNix
                     }
                 }
 
-                // This assignment replaces any per-row error text added to _Message inside the
-                // loop. Only _ImportMessage keeps the last insert error.
-                this._Message = TableName + "数据转换共:" + nRecordNumber + "条";
+                // The count follows any per-row error text added to _Message inside the loop.
+                // _ImportMessage keeps the last insert error.
+                this._Message += TableName + "数据转换共:" + nRecordNumber + "条";
 
                 ret = true;
             }
@@ -819,8 +811,8 @@ namespace MiriNix
                 case "NVARCHAR":
                     strFieldType = obGetTargetFileField + "(" + dr["Length"].ToString() + ")";
                     // Character columns longer than 4000 become CLOB, since 4000 is the VARCHAR2
-                    // limit used here.
-                    if (Convert.ToInt32(dr["Length"].ToString()) > 4000)
+                    // limit used here, and so do (max) columns, whose length is stored as -1.
+                    if (Convert.ToInt32(dr["Length"].ToString()) > 4000 || Convert.ToInt32(dr["Length"].ToString()) < 1)
                     {
                         strFieldType = "CLOB";
                     }

@@ -4,7 +4,7 @@ SELECT upper(table_name) AS Table_Name, table_schema AS tablespace_name
 FROM information_schema.tables WHERE table_schema = database() AND table_type = 'BASE TABLE';
 
 CREATE VIEW User_Sequences AS
-SELECT table_schema AS SEQUENCE_OWNER, upper(table_name) AS SEQUENCE_NAME
+SELECT upper(table_name) AS SEQUENCE_NAME
 FROM information_schema.tables WHERE table_schema = database() AND table_type = 'SEQUENCE';
 
 CREATE VIEW User_Constraints AS
