@@ -163,6 +163,7 @@ namespace MiriNix
             this.ShowIcon = false;
             this.Text = "转换数据";
             this.Load += new System.EventHandler(this.frmProcess_Load);
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.frmProcess_FormClosed);
             this.ResumeLayout(false);
             this.PerformLayout();
 

@@ -151,7 +151,7 @@ namespace MiriNix
 
                 bool success = cvView.ConvertViews(Config.Views[i]);
                 if (success)
-                    log.AppendLine("成功转换视图[" + Work + "] !");
+                    log.AppendLine("成功转换视图[" + Work + " " + Config.Views[i] + "] !");
                 else
                 {
                     log.AppendLine("转换视图" + Work + "报错![" + cvView._Message + "]");
@@ -159,7 +159,7 @@ namespace MiriNix
                 log.AppendLine("------------------------------------------------------------------------------");
             }
             // The log is collected in memory and written once, after the loop.
-            Log.Write(log.ToString(), "转换视图日志: \r\n");
+            Log.Write(log.ToString(), "转换视图日志");
         }
 
         private void taskTables()
@@ -216,7 +216,7 @@ namespace MiriNix
                 }
                 log.AppendLine("------------------------------------------------------------------------------");
             }
-            Log.Write(log.ToString(), "转换表日志: \r\n");
+            Log.Write(log.ToString(), "转换表日志");
         }
 
         private void btnCancel_Click(object sender, EventArgs e)
@@ -279,8 +279,8 @@ namespace MiriNix
             else
             {
                 // When run on the UI thread, the bar and the label are both set in one call.
-                pbTotal.Value = value;
                 pbTotal.Maximum = max;
+                pbTotal.Value = value;
             }
             if (lblTotal.InvokeRequired)
             {
@@ -370,6 +370,14 @@ namespace MiriNix
             }
             else
                 btnCancel.Enabled = text; 
+        }
+
+        /// <summary>
+        /// Closing the window, by Back or by its close box, stops a conversion that is still running.
+        /// </summary>
+        private void frmProcess_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            threadItems.Abort();
         }
 
         private void btnStop_Click(object sender, EventArgs e)

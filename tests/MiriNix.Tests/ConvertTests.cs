@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
+using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using MiriNix;
 using Xunit;
@@ -137,7 +139,8 @@ namespace MiriNix.Tests
 
             // Log writes beside the program, as BaseDirectory + "Logs".
             string logs = AppDomain.CurrentDomain.BaseDirectory + "Logs";
-            File.Delete(Path.Combine(logs, "SoftVersion.html"));
+            foreach (string name in new[] { "SoftVersion", "转换表日志", "转换视图日志" })
+                File.Delete(Path.Combine(logs, name + ".html"));
             frmProcess process = new frmProcess();
             List<string> messages = Wizard.Answering(() =>
             {
@@ -150,9 +153,24 @@ namespace MiriNix.Tests
             Assert.Equal(2, StandIns.TargetRows("select * from RUN_CUSTOMERS").Rows.Count);
             Assert.Equal(2, StandIns.TargetRows("select * from RUN_ORDERS").Rows.Count);
             Assert.Equal(2, StandIns.TargetRows("select * from run_totals").Rows.Count);
-            Assert.Contains("成功转换的记录数： [2]", File.ReadAllText(Path.Combine(logs, "转换表日志: \r\n.html")));
-            Assert.Contains("成功转换视图", File.ReadAllText(Path.Combine(logs, "转换视图日志: \r\n.html")));
+            Assert.Contains("成功转换的记录数： [2]", File.ReadAllText(Path.Combine(logs, "转换表日志.html")));
+            Assert.Contains("成功转换视图", File.ReadAllText(Path.Combine(logs, "转换视图日志.html")));
             Assert.Contains(" *************************************************** ", File.ReadAllText(Path.Combine(logs, "SoftVersion.html")));
+        }
+
+        [Fact]
+        public void ClosingTheRunStopsIt()
+        {
+            StandIns.Connect();
+            StandIns.Source("create view closed_run as select 1 as id");
+            Config.ChangeItems = new List<string> { "View" };
+            Config.Views = new List<string> { "closed_run" };
+
+            frmProcess process = new frmProcess();
+            process.Show();
+            Thread worker = (Thread)typeof(frmProcess).GetField("threadItems", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(process);
+            process.Close();
+            Wizard.WaitFor(() => !worker.IsAlive);
         }
     }
 }
