@@ -156,11 +156,11 @@ namespace MiriNix
 
         private void btnNext_Click(object sender, EventArgs e)
         {
-            // Once IsBack is true, FormClosing no longer closes _frmSet. The flag is set even when
-            // check fails, and nothing resets it.
-            this.IsBack = true;
+            // Once IsBack is true, FormClosing no longer closes _frmSet. The flag is set only when
+            // check passes and the next step opens.
             if (this.check())
             {
+                this.IsBack = true;
                 if (Config.IsChangeView())
                 {
                     frmSelectView view = new frmSelectView();

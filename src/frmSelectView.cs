@@ -29,7 +29,7 @@ namespace MiriNix
         {
             // Rows are taken in query order before the cap applies, so with 12 rows and IsReg
             // false the first 5 returned are listed, shown sorted by the list box.
-            string strSql = "SELECT table_name FROM information_schema.tables WHERE table_type = 'BASE TABLE' AND table_schema='public' AND charindex('$',table_name)=0";
+            string strSql = "SELECT table_name FROM information_schema.tables WHERE table_type = 'VIEW' AND table_schema='public' AND charindex('$',table_name)=0";
             DataSet ds = new DataSet();
             Db.dataSourceSql.FillDataset(strSql, ds);
             DataTable dt = ds.Tables[0];

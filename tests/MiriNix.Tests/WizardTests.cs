@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.Threading;
 using System.Windows.Forms;
 using MiriNix;
@@ -35,7 +36,7 @@ namespace MiriNix.Tests
         public void SetUpStepRefusesNothingThenOpensTheViewStep()
         {
             StandIns.Connect();
-            StandIns.Source("create table setup_items (id int)");
+            StandIns.Source("create view setup_items as select 1 as id");
             frmSet set = new frmSet();
             set.Show();
             Wizard.Find<TextBox>(set, "txtSqlConnection").Text = StandIns.SqlServer;
@@ -102,11 +103,14 @@ namespace MiriNix.Tests
             StandIns.Connect();
             Config.ChangeItems = new List<string> { "View" };
             for (int i = 1; i <= 6; i++)
-                StandIns.Source("create table listed_" + i + " (id int)");
+                StandIns.Source("create view listed_" + i + " as select 1 as id");
             frmSelectView view = new frmSelectView();
             view.Show();
             ListBox available = Wizard.Find<ListBox>(view, "lbSql");
             Assert.Equal(5, available.Items.Count);
+            DataSet views = new DataSet();
+            Db.dataSourceSql.FillDataset("select table_name from information_schema.views", views);
+            Assert.All(Wizard.Items(view, "lbSql"), item => Assert.NotEmpty(views.Tables[0].Select("table_name = '" + item + "'")));
 
             Assert.Equal(new[] { "Must Select at least 1 View." }, Wizard.Answering(() => Wizard.Click(view, "btnNext")));
             Assert.True(view.Visible);
@@ -129,7 +133,7 @@ namespace MiriNix.Tests
         {
             StandIns.Connect();
             Config.ChangeItems = new List<string> { "View" };
-            StandIns.Source("create table saved_pick (id int)");
+            StandIns.Source("create view saved_pick as select 1 as id");
             frmSelectView view = new frmSelectView();
             view.Show();
             ListBox available = Wizard.Find<ListBox>(view, "lbSql");
