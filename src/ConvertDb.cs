@@ -812,7 +812,8 @@ namespace MiriNix
                     strFieldType = obGetTargetFileField + "(" + dr["Length"].ToString() + ")";
                     // Character columns longer than 4000 become CLOB, since 4000 is the VARCHAR2
                     // limit used here, and so do (max) columns, whose length is stored as -1.
-                    if (Convert.ToInt32(dr["Length"].ToString()) > 4000 || Convert.ToInt32(dr["Length"].ToString()) < 1)
+                    int nLength = Convert.ToInt32(dr["Length"].ToString());
+                    if (nLength > 4000 || nLength < 1)
                     {
                         strFieldType = "CLOB";
                     }
