@@ -656,7 +656,7 @@ namespace MiriNix
 
 
 
-                //按我们的思路，在MS-SQL中，自增长的字段一定là主键，并且只存在一个。
+                //按我们的思路，在MS-SQL中，自增长的字段一定是主键，并且只存在一个。
                 string PKName = string.Empty;
                 //获取主键字段
                 strSql = "SELECT c.name FROM sysindexes i inner join sysindexkeys k on i.id=k.id and i.indid=k.indid "
