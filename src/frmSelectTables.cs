@@ -216,7 +216,7 @@ namespace MiriNix
             }
         }
 
-        private void frmSelectObjects_Load(object sender, EventArgs e)
+        private void frmSelectTables_Load(object sender, EventArgs e)
         {
             string sql = Language.OpenEntity("LABEL_121");
             System.Data.DataSet ds = new System.Data.DataSet();
@@ -396,7 +396,7 @@ namespace MiriNix
             base.ShowIcon = false;
             this.Text = Language.OpenEntity("LABEL_149");
             base.FormClosing += new FormClosingEventHandler(this.frmSelectTables_FormClosing);
-            base.Load += new EventHandler(this.frmSelectObjects_Load);
+            base.Load += new EventHandler(this.frmSelectTables_Load);
             this.splitContainer1.Panel1.ResumeLayout(false);
             this.splitContainer1.Panel2.ResumeLayout(false);
             this.splitContainer1.ResumeLayout(false);
