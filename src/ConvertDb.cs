@@ -363,7 +363,7 @@ namespace MiriNix
                 // columns are kept, it also matches the order of the values built below.
                 for (int i = 0; i < this._AllFields.Count; i++)
                 {
-                    strParamString += "" + this._AllFields[i] + "";
+                    strParamString += this._AllFields[i];
                     if (i < this._AllFields.Count - 1) strParamString += ",";
                 }
 
@@ -408,7 +408,7 @@ namespace MiriNix
                                     // single quotes doubled, so O'Brien becomes 'O''Brien'.
                                     if (tempDataString.IndexOf("&#") != -1)
                                     {
-                                        sbInsertSql.Append("?" + this._AllFields[j] + "");
+                                        sbInsertSql.Append("?" + this._AllFields[j]);
                                         ColumnList.Add(this._AllFields[j]);
                                         DataList.Add(tempDataString);
                                         FieldDataTypeList.Add(this._AllFieldTypes[j]);
@@ -439,7 +439,7 @@ namespace MiriNix
                                     tempDataString2 = dataReader.GetString(dataReader.GetOrdinal(this._AllFields[j]));
 
                                 }
-                                sbInsertSql.Append("?" + this._AllFields[j] + "");
+                                sbInsertSql.Append("?" + this._AllFields[j]);
                                 ColumnList.Add(this._AllFields[j]);
                                 DataList.Add(tempDataString2);
                                 FieldDataTypeList.Add(this._AllFieldTypes[j]);
@@ -447,7 +447,7 @@ namespace MiriNix
                             // Bit values are sent as the strings "1" or "0" through a parameter,
                             // and an empty string stands for NULL.
                             case "bit":
-                                sbInsertSql.Append("?" + this._AllFields[j] + "");
+                                sbInsertSql.Append("?" + this._AllFields[j]);
                                 ColumnList.Add(this._AllFields[j]);
                                 if (IsNotDBNull)
                                 {
@@ -463,7 +463,7 @@ namespace MiriNix
                             // Image bytes are sent as Base64 text. How that text is bound depends
                             // on CreateParameterS, which receives the type name "image".
                             case "image":
-                                sbInsertSql.Append("?" + this._AllFields[j] + "");
+                                sbInsertSql.Append("?" + this._AllFields[j]);
                                 ColumnList.Add(this._AllFields[j]);
                                 if (IsNotDBNull)
                                 {
