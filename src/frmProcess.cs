@@ -234,9 +234,9 @@ namespace MiriNix
             // This returns to the table selection form if one was set, otherwise to the view
             // selection form.
             if (_frmSelectTables != null)
-            { threadItems.Abort(); this.Close(); _frmSelectTables.Show(); _frmSelectTables.WindowState = FormWindowState.Maximized; }
+            { this.Close(); _frmSelectTables.Show(); _frmSelectTables.WindowState = FormWindowState.Maximized; }
             else if (_frmSelectView != null)
-            { threadItems.Abort(); this.Close(); _frmSelectView.Show(); _frmSelectView.WindowState = FormWindowState.Maximized; }
+            { this.Close(); _frmSelectView.Show(); _frmSelectView.WindowState = FormWindowState.Maximized; }
         }        
 
         private void frmProcess_SetcbListValue(string text)
